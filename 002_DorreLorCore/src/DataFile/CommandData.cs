@@ -23,8 +23,7 @@ namespace DorreLor.Core.DataFile
 
         public override string ToString()
         {
-            // The text "CashierId" is written literally; the property value is not inserted.
-            return Command+ " to CashierId, file to execute "+ CommandFilename;
+            return Command+ " to "+ CashierId+ ", file to execute "+ CommandFilename;
         }
     }
 }

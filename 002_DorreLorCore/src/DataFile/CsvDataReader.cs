@@ -39,15 +39,15 @@ namespace DorreLor.Core.DataFile
                         csvReader.Configuration.TypeConverterCache.AddConverter<decimal>(new LorrerioDecimalConverter());
                         csvReader.Configuration.TypeConverterCache.AddConverter<int>(new LorrerioIntegerConverter());
                         isBadRecord = false;
-                        // Returning true tells CsvHelper to throw. The flag is set before that
-                        // happens.
+                        // Returning false tells CsvHelper not to throw, so the flagged row is
+                        // skipped and reading goes on.
                         csvReader.Configuration.ReadingExceptionOccurred = exception =>
                         {
                             isBadRecord = true;
                             Logger.Error("Ошибка при загрузке файла "+FileName);
                             Logger.Error(exception.Message??"");
                             Logger.Error($"{exception.ReadingContext.RawRow} : {exception.ReadingContext.RawRecord}");
-                            return true;
+                            return false;
                         };
                         List<T> records = new List<T>();
                         while (csvReader.Read())

@@ -1,0 +1,7 @@
+namespace DorreLor.Core.DataFile
+{
+    public interface ICommandFileReader
+    {
+        CommandData ReadData(string fileName);
+    }
+}

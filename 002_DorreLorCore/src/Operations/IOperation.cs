@@ -1,0 +1,6 @@
+namespace DorreLor.Core.Operations
+{
+    public interface IOperation
+    {
+    }
+}
