@@ -1,5 +1,9 @@
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
 using DorreLor.Core;
@@ -12,7 +16,8 @@ using NLog.Targets;
 namespace DorreLor.Tests
 {
     /// <summary>
-    /// The program's container, its folders in a new temporary folder and its log kept in memory.
+    /// The program's container, its folders in a new temporary folder, its log kept in memory and a
+    /// listener on 127.0.0.1 in the register's place.
     /// </summary>
     public class LoaderHost
     {
@@ -26,7 +31,12 @@ namespace DorreLor.Tests
             Configuration.DataFolder = Directory.CreateDirectory(Path.Combine(root, "data")).FullName;
             Configuration.MoveProcessedFilesFolder = Directory.CreateDirectory(Path.Combine(root, "processed")).FullName;
             LogManager.Setup().LoadConfiguration(c => c.ForLogger().WriteTo(Log));
+            Register.Start();
         }
+
+        public TcpListener Register { get; } = new TcpListener(IPAddress.Loopback, 0);
+
+        public int Port => ((IPEndPoint)Register.LocalEndpoint).Port;
 
         public IContainer Container { get; }
 
@@ -42,5 +52,24 @@ namespace DorreLor.Tests
         }
 
         public Task Run() => Container.Resolve<ILoader>().Execute(null);
+
+        /// <summary>
+        /// Waits ten seconds at most for the loader to connect.
+        /// </summary>
+        public async Task<TcpClient> Accept() => await Register.AcceptTcpClientAsync(new CancellationTokenSource(10000).Token);
+
+        /// <summary>
+        /// Takes one connection: gives back the lines that arrived and answers with the lines given.
+        /// </summary>
+        public async Task<string[]> Answer(params string[] answer)
+        {
+            using (var client = await Accept())
+            {
+                var stream = client.GetStream();
+                var text = await new StreamReader(stream, Configuration.Encoding).ReadToEndAsync();
+                await stream.WriteAsync(Configuration.Encoding.GetBytes(string.Concat(answer.Select(line => line + "\r\n"))));
+                return text.Split("\r\n").SkipLast(1).ToArray();
+            }
+        }
     }
 }

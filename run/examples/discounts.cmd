@@ -1,0 +1,1 @@
+1|127.0.0.1|7777|discounts|||discounts.csv
