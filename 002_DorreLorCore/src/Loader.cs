@@ -12,6 +12,7 @@ using DorreLor.Core.Logger;
 using DorreLor.Core.Models;
 using DorreLor.Core.Operations;
 using DorreLor.Core.Processor;
+using DorreLor.Core.ResponseParsers;
 using Quartz;
 
 namespace DorreLor.Core
@@ -26,14 +27,17 @@ namespace DorreLor.Core
         private readonly IConfiguration configuration;
         private readonly ICommandFileReader commandFileReader;
         private readonly IMapper mapper;
+        private readonly IResponseParser responseParser;
         private readonly ConcurrentDictionary<string, IProcessor> processors = new ConcurrentDictionary<string, IProcessor>();
 
-        public Loader(ILogger logger, IConfiguration configuration, ICommandFileReader commandFileReader, IMapper mapper)
+        public Loader(ILogger logger, IConfiguration configuration, ICommandFileReader commandFileReader, IMapper mapper,
+            IResponseParser responseParser)
         {
             this.logger = logger;
             this.configuration = configuration;
             this.commandFileReader = commandFileReader;
             this.mapper = mapper;
+            this.responseParser = responseParser;
         }
 
         public async Task Execute(IJobExecutionContext context)
@@ -75,6 +79,7 @@ namespace DorreLor.Core
                 case "header": return Load<DescModel, TextHeaderCommandModel>(command);
                 case "footer": return Load<TextFooterCommandModel, TextFooterCommandModel>(command);
                 case "status": return new RegisterOperation(command, configuration, logger);
+                case "report": return new ReportOperation(command, configuration, logger, mapper, responseParser);
                 default: throw new NotSupportedException($"Unknown command {command.Command} in {command.CommandFilename}");
             }
         }

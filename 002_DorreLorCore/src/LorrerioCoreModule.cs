@@ -7,6 +7,7 @@ using DorreLor.Core.DataFile;
 using DorreLor.Core.DataFile.DtoModels;
 using DorreLor.Core.Logger;
 using DorreLor.Core.Models;
+using DorreLor.Core.ResponseParsers;
 
 namespace DorreLor.Core
 {
@@ -21,6 +22,7 @@ namespace DorreLor.Core
             builder.RegisterType<CommandFileReader>().As<ICommandFileReader>();
             builder.Register(c => new MapperConfiguration(cfg => cfg.CreateMap<DescModel, TextHeaderCommandModel>())
                 .CreateMapper()).As<IMapper>().SingleInstance();
+            builder.RegisterType<ReceiptReportResponseParser>().As<IResponseParser>();
             builder.RegisterType<Loader>().As<ILoader>().SingleInstance();
         }
     }

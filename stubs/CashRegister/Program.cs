@@ -1,5 +1,6 @@
 // Plain stand-in for a cash register, which is a device and is not rebuilt here. It listens on
-// 127.0.0.1 only, prints the lines of each connection and answers them:
+// 127.0.0.1 only, prints the lines of each connection and answers them; report gets the lines of
+// the journal file, read anew at each request:
 //   dotnet run --project stubs/CashRegister -- <port> <journal file> [encoding]
 using System;
 using System.Collections.Generic;
@@ -35,6 +36,10 @@ namespace CashRegister
                         if (command == "status")
                         {
                             answer = records.Select(pair => $"{pair.Key} {pair.Value}");
+                        }
+                        else if (command == "report")
+                        {
+                            answer = File.ReadAllLines(args[1], encoding);
                         }
                         else
                         {
