@@ -35,7 +35,7 @@ namespace DorreLor.Tests
         public async Task CommandSendsItsRecordsToTheRegister(string command, string data, string[] records)
         {
             var host = new LoaderHost();
-            if (data != null) File.WriteAllText(Path.Combine(host.Configuration.DataFolder, "data.csv"), data);
+            if (data != null) File.WriteAllText(Path.Combine(host.Configuration.DataFolder, "data.csv"), data, host.Configuration.Encoding);
             host.Command("a.cmd", $"5|127.0.0.1|{host.Port}|{command}|||data.csv");
             var received = host.Answer("OK 1");
             await host.Run();

@@ -25,7 +25,7 @@ namespace DorreLor.Core.DataFile
             bool isBadRecord;
             using (FileStream fs = new FileStream(FileName, FileMode.Open))
             {
-                using (StreamReader sr = new StreamReader(fs))
+                using (StreamReader sr = new StreamReader(fs, Configuration.Encoding))
                 {
                     using (CsvReader csvReader = new CsvReader(sr, new Configuration()
                     {
