@@ -23,7 +23,7 @@ namespace DorreLor.Core.DataFile
         public override IEnumerable<T> Read<T>()
         {
             bool isBadRecord;
-            using (FileStream fs = new FileStream(FileName, FileMode.Open))
+            using (FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read))
             {
                 using (StreamReader sr = new StreamReader(fs, Configuration.Encoding))
                 {
