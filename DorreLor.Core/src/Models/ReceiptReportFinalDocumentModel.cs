@@ -52,7 +52,7 @@ namespace DorreLor.Core.Models
         public string ErcShopNum { get; set; }
 
         [Model(46, 1, Description = "Номер КСА")]
-        public string СharSign { get; set; }
+        public string CharSign { get; set; }
 
         [Model(47, 10, Description = "Сумма документа")]
         public string TotalSource { get; set; }
