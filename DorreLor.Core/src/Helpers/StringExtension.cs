@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace TestOffline
+namespace DorreLor.Core.Helpers
 {
     public static class StringExtension
     {

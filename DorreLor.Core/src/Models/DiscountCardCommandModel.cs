@@ -1,5 +1,3 @@
-using TestOffline;
-
 namespace DorreLor.Core.Models
 {
     /// <summary>

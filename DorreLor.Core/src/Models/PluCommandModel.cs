@@ -1,5 +1,4 @@
 using System;
-using TestOffline;
 
 namespace DorreLor.Core.Models
 {

@@ -1,5 +1,5 @@
 using System;
-using TestOffline;
+using DorreLor.Core.Helpers;
 
 namespace DorreLor.Core.Models
 {

@@ -6,10 +6,10 @@ using AutoMapper;
 using DorreLor.Core.Configurations;
 using DorreLor.Core.DataFile;
 using DorreLor.Core.DataFile.DtoModels;
+using DorreLor.Core.Helpers;
 using DorreLor.Core.Logger;
 using DorreLor.Core.Models;
 using DorreLor.Core.ResponseParsers;
-using TestOffline;
 
 namespace DorreLor.Core.Operations
 {
