@@ -15,7 +15,7 @@ namespace DorreLor.Core.DataFile
             // An empty field gives 0 instead of an error.
             if (string.IsNullOrEmpty(text)) return 0m;
             if (decimal.TryParse(text, out var value)) return value;
-            if (decimal.TryParse(text?.Replace(".",","), out value)) return value;
+            if (decimal.TryParse(text.Replace(".",","), out value)) return value;
             return base.ConvertFromString(text, row, memberMapData);
         }
     }

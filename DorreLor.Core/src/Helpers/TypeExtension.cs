@@ -14,8 +14,7 @@ namespace DorreLor.Core.Helpers
         /// </summary>
         public static IEnumerable<PropertyInfo> GetModelProperties(this Type type)
         {
-            var props = type.GetProperties();
-            return props.Where(prop => prop.IsDefined(typeof(ModelAttribute), false));
+            return type.GetProperties().Where(prop => prop.IsDefined(typeof(ModelAttribute), false));
         }
 
         public static T GetCustomAttribute<T>(this PropertyInfo propertyInfo) where T : Attribute

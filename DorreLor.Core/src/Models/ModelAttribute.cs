@@ -27,7 +27,7 @@ namespace DorreLor.Core.Models
             Size = size;
             Description = description;
             Example = example;
-            this.PadType = padType;
+            PadType = padType;
             MaxSize = maxSize;
             PadChar = padChar;
         }

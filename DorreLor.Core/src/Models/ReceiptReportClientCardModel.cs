@@ -19,6 +19,6 @@ namespace DorreLor.Core.Models
         /// <summary>
         /// "150" gives 15.0. Throws if the source is blank or not a number.
         /// </summary>
-        public decimal Percent => decimal.Parse(PercentSource) / (decimal)10.0;
+        public decimal Percent => decimal.Parse(PercentSource) / 10m;
     }
 }

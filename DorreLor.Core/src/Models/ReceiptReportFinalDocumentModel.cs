@@ -59,7 +59,7 @@ namespace DorreLor.Core.Models
         /// <summary>
         /// "0000012345" gives 123.45. Throws on blank or non-numeric text.
         /// </summary>
-        public decimal Total => decimal.Parse(TotalSource) / (decimal)100.0;
+        public decimal Total => decimal.Parse(TotalSource) / 100m;
 
 
         [Model(57, 2, Description = "Тип оплаты")]
@@ -71,7 +71,7 @@ namespace DorreLor.Core.Models
         [Model(61, 10, Description = "Тип оплаты в кассе")]
         public string AmountSource1 { get; set; }
 
-        public decimal Amount1 => decimal.Parse(AmountSource1) / (decimal)100.0;
+        public decimal Amount1 => decimal.Parse(AmountSource1) / 100m;
 
         [Model(71, 2, Description = "Тип оплаты")]
         public string PaymentType2 { get; set; }
@@ -82,7 +82,7 @@ namespace DorreLor.Core.Models
         [Model(75, 10, Description = "Тип оплаты в кассе")]
         public string AmountSource2 { get; set; }
 
-        public decimal Amount2 => decimal.Parse(AmountSource2) / (decimal)100.0;
+        public decimal Amount2 => decimal.Parse(AmountSource2) / 100m;
 
         [Model(85, 2, Description = "Тип оплаты")]
         public string PaymentType3 { get; set; }
@@ -93,7 +93,7 @@ namespace DorreLor.Core.Models
         [Model(89, 10, Description = "Тип оплаты в кассе")]
         public string AmountSource3 { get; set; }
 
-        public decimal Amount3 => decimal.Parse(AmountSource3) / (decimal)100.0;
+        public decimal Amount3 => decimal.Parse(AmountSource3) / 100m;
 
         [Model(99, 2, Description = "Тип оплаты")]
         public string PaymentType4 { get; set; }
@@ -104,7 +104,7 @@ namespace DorreLor.Core.Models
         [Model(103, 10, Description = "Тип оплаты в кассе")]
         public string AmountSource4 { get; set; }
 
-        public decimal Amount4 => decimal.Parse(AmountSource4) / (decimal)100.0;
+        public decimal Amount4 => decimal.Parse(AmountSource4) / 100m;
 
         /// <summary>
         /// There is a gap between offsets 113 and 122 that no property reads.
@@ -112,7 +112,7 @@ namespace DorreLor.Core.Models
         [Model(123, 10, Description = "Сдача")]
         public string ChangeSource { get; set; }
 
-        public decimal Change => decimal.Parse(ChangeSource) / (decimal)100.0;
+        public decimal Change => decimal.Parse(ChangeSource) / 100m;
 
         /// <summary>
         /// Each payment total adds up every slot whose cash-register payment type code matches, so
@@ -132,7 +132,7 @@ namespace DorreLor.Core.Models
         /// </summary>
         private decimal GetAmountByType(PaymentType paymentType)
         {
-            decimal result = (decimal)0.0;
+            decimal result = 0m;
             for (int i = 1; i <= 4; i++)
             {
                 // Compares the register's payment type code (PaymentTypeDb), not PaymentType.

@@ -26,14 +26,14 @@ namespace DorreLor.Core.Models
         /// <summary>
         /// "0000001500" gives 1.5.
         /// </summary>
-        public decimal Quantity => decimal.Parse(QuantitySource) / (decimal)1000.0;
+        public decimal Quantity => decimal.Parse(QuantitySource) / 1000m;
 
         [Model(34, 10, Description = "Цена")]
         public string PriceSource { get; set; }
-        public decimal Price => decimal.Parse(PriceSource) / (decimal)100.0;
+        public decimal Price => decimal.Parse(PriceSource) / 100m;
 
         [Model(44, 10, Description = "Сумма с учетом скидки")]
         public string TotalSource { get; set; }
-        public decimal Total => decimal.Parse(TotalSource) / (decimal)100.0;
+        public decimal Total => decimal.Parse(TotalSource) / 100m;
     }
 }
