@@ -42,11 +42,7 @@ namespace DorreLor.Core.Models
         [Model(256, 48, Description = "Текст", Example = "ADVERTISMENT")]
         public string Line6 { get; set; }
 
-        /// <summary>
-        /// This offset does not follow the 50-character step of the other fields. ToString ignores
-        /// offsets and writes Option6 right after Line6.
-        /// </summary>
-        [Model(1304, 2, Description = "Option", Example = "ADVERTISMENT", PadChar = '0')]
+        [Model(304, 2, Description = "Option", Example = "ADVERTISMENT", PadChar = '0')]
         public string Option6 { get; set; }
 
         /// <summary>
