@@ -8,18 +8,18 @@ namespace DorreLor
     {
         internal static IContainer BuildContainer()
         {
-            var bootstrapper = new ContainerBuilder();
+            var builder = new ContainerBuilder();
 
             // Registers the core module, which has to supply the ILogger, IConfiguration and
             // ILoader that Main resolves.
-            bootstrapper.RegisterModule<LorrerioCoreModule>();
-            bootstrapper.RegisterModule(new Autofac.Extras.Quartz.QuartzAutofacFactoryModule());
+            builder.RegisterModule<LorrerioCoreModule>();
+            builder.RegisterModule(new Autofac.Extras.Quartz.QuartzAutofacFactoryModule());
             // Scans the assembly that holds Loader, so job classes there get registered and Quartz
             // can resolve them through the container.
-            bootstrapper.RegisterModule(new Autofac.Extras.Quartz.QuartzAutofacJobsModule(
+            builder.RegisterModule(new Autofac.Extras.Quartz.QuartzAutofacJobsModule(
                 Assembly.GetAssembly(typeof(Loader))));
 
-            return bootstrapper.Build();
+            return builder.Build();
         }
     }
 }

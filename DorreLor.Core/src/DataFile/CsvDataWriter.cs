@@ -20,8 +20,8 @@ namespace DorreLor.Core.DataFile
         {
             // Overwrites the file using the configured encoding. There is no header row and fields
             // are separated by pipes.
-            using (StreamWriter sr = new StreamWriter(FileName, false, Configuration.Encoding))
-                using (CsvWriter csvWriter = new CsvWriter(sr, new Configuration()
+            using (StreamWriter sw = new StreamWriter(FileName, false, Configuration.Encoding))
+                using (CsvWriter csvWriter = new CsvWriter(sw, new Configuration()
                 {
                     Delimiter = "|",
                     HasHeaderRecord = false,
